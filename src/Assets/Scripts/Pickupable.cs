@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface Pickupable
+{
+    GameObject Pickup(GameObject upPicker);
+
+    void Drop();
+
+}
