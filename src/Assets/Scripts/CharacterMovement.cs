@@ -78,6 +78,7 @@ public class CharacterMovement : MonoBehaviour, IHasHealth
 
     public void heal(float amount) {
         this.health += amount;
+        GameObject.Find("HealthText").GetComponent<Text>().text = "Health: " + health;
     }
 
     
