@@ -29,9 +29,9 @@ public class CharacterMovement : MonoBehaviour, IHasHealth
     }
     
     void OnCollisionEnter(Collision collision) {
-        Pickupable pcke = collision.gameObject.GetComponent<Pickupable>();
-        if (pcke != null && isItemInHand == false){
-            itemInHand = pcke.Pickup(this.gameObject);
+        Pickupable pickupable = collision.gameObject.GetComponent<Pickupable>();
+        if (pickupable != null && isItemInHand == false){
+            itemInHand = pickupable.Pickup(this.gameObject);
             isItemInHand = true;
         }
     }
